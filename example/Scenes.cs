@@ -110,7 +110,9 @@ public static class Scenes
 		controller.ClimbDownPoint.eulerAngles = new Vector3(0, 90, 0);
 		foreach (GameObject button in new GameObject[] { controller.ComboButton, controller.PunchButton, controller.SuperMoveButton })
 			button.AddComponent<BoxCollider>();
-		foreach (GameObject hidden in new GameObject[] { controller.Timer, controller.fireGun, controller.waterGun, controller.fireThrower.flame, controller.waterThrower.flame, controller.weapons[1].gameObject })
+		foreach (GameObject hidden in new GameObject[] { controller.Timer, controller.firingJoystick, controller.fireGun, controller.waterGun, controller.fireThrower.flame, controller.waterThrower.flame, controller.weapons[1].gameObject, controller.cash, controller.robberyLeftHand, controller.robberyRightHand })
+			hidden.SetActive(false);
+		foreach (GameObject hidden in receiver.playerHandComponents)
 			hidden.SetActive(false);
 		Engine.Run(1 / 60f);
 	}

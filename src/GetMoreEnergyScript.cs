@@ -21,7 +21,7 @@ public class GetMoreEnergyScript : MonoBehaviour {
 
 	public void UpdateEnergyStats()
 	{
-		int RemainingMinutes = (int)(EnergyManager.RemainingSeconds / 600f) + 1;
+		int RemainingMinutes = (int)(EnergyManager.RemainingSeconds / 60f) + 1;
 
 		energyTime.text =  RemainingMinutes.ToString () ;
 
