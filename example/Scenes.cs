@@ -99,6 +99,7 @@ public static class Scenes
 		controller.is_sink_in_hand = true;
 		controller.CameraFollowObject = pivot.AddComponent<Follow>();
 		controller.CameraFollowObject.target = player.transform;
+		controller.ClimbDownPoint = new GameObject("ClimbDownPoint").transform;
 		controller.camSwitch = Child(player, "CameraSwitch").AddComponent<CameraSwitch>();
 		controller.camSwitch.thirdPersonCamera = mainCamera;
 		Wire(controller.camSwitch);

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using CnControls;
 using UnityEngine;
 using Xunit;
@@ -7,6 +10,20 @@ using Xunit;
 
 public class SceneTest
 {
+	static Dictionary<FieldInfo, object> savedState = new Dictionary<FieldInfo, object>();
+
+	static SceneTest()
+	{
+		foreach (Type type in new Type[] { typeof(Constants), typeof(EnergyManager), typeof(tutorialScripts), typeof(PlayerPrefs), typeof(CnInputManager) })
+		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+			{
+				if (!field.IsLiteral)
+					savedState[field] = field.GetValue(null);
+			}
+		}
+	}
+
 	public SceneTest()
 	{
 		ResetSavedState();
@@ -14,8 +31,12 @@ public class SceneTest
 
 	protected static void ResetSavedState()
 	{
-		foreach (Type type in new Type[] { typeof(Constants), typeof(EnergyManager), typeof(PlayerPrefs), typeof(CnInputManager) })
-			type.TypeInitializer.Invoke(null, null);
+		foreach (KeyValuePair<FieldInfo, object> field in savedState)
+		{
+			field.Key.SetValue(null, field.Value);
+			if (field.Value is IDictionary)
+				((IDictionary)field.Value).Clear();
+		}
 		Store.AnswerPaidForTest(false);
 	}
 
