@@ -1,22 +1,8 @@
-using CnControls;
 using UnityEngine;
 using Xunit;
 
 public class LevelTests : SceneTest
 {
-	protected static Controller3DExample Player()
-	{
-		return Find<Controller3DExample>("Player");
-	}
-
-	protected static void Axes(float horizontal, float vertical, float firingX, float firingY)
-	{
-		CnInputManager.SetAxis("Horizontal", horizontal);
-		CnInputManager.SetAxis("Vertical", vertical);
-		CnInputManager.SetAxis("FiringX", firingX);
-		CnInputManager.SetAxis("FiringY", firingY);
-	}
-
 	[Fact]
 	public void LevelStartHidesTheFiringJoystickUpToLevelFourAndArmsThePlayer()
 	{

@@ -45,6 +45,19 @@ public class SceneTest
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	protected static Controller3DExample Player()
+	{
+		return Find<Controller3DExample>("Player");
+	}
+
+	protected static void Axes(float horizontal, float vertical, float firingX, float firingY)
+	{
+		CnInputManager.SetAxis("Horizontal", horizontal);
+		CnInputManager.SetAxis("Vertical", vertical);
+		CnInputManager.SetAxis("FiringX", firingX);
+		CnInputManager.SetAxis("FiringY", firingY);
+	}
+
 	protected static void Wait(float seconds)
 	{
 		Engine.Run(seconds);
