@@ -106,7 +106,7 @@ public static class Scenes
 		Wire(controller);
 		controller.camSwitch.firstPersonCamera.SetActive(false);
 		controller.playerAnim.gameObject.AddComponent<KillEnemyRange>();
-		controller.HUD.timerText = controller.Timer.AddComponent<Text>();
+		controller.HUD.timerText.transform.SetParent(controller.Timer.transform, false);
 		controller.ClimbDownPoint.position = new Vector3(0, 2, 2);
 		controller.ClimbDownPoint.eulerAngles = new Vector3(0, 90, 0);
 		foreach (GameObject button in new GameObject[] { controller.ComboButton, controller.PunchButton, controller.SuperMoveButton })
