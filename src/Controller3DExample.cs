@@ -753,9 +753,9 @@ public class Controller3DExample : MonoBehaviour
 					rot = new Vector3(rot.x, Mathf.LerpAngle(rot.y, -90, Time.deltaTime), rot.z);
 					objCam.transform.eulerAngles = rot;
 
-					if(objCam.transform.eulerAngles.y>=89)
+					if(objCam.transform.eulerAngles.y>=269)
 					{
-						if(objCam.transform.eulerAngles.y<=91)
+						if(objCam.transform.eulerAngles.y<=271)
 						{
 							lerpCoBool = false;
 						}
@@ -966,6 +966,8 @@ public class Controller3DExample : MonoBehaviour
 					Vector3 rot = objCam.transform.eulerAngles;
 					rot = new Vector3(rot.x, Mathf.LerpAngle(rot.y, 120, Time.deltaTime), rot.z);
 					objCam.transform.eulerAngles = rot;
+					if(objCam.transform.eulerAngles.y>=119 && objCam.transform.eulerAngles.y<=121)
+						lerpCoBool = false;
 					
 					yield return new WaitForEndOfFrame();
 				}

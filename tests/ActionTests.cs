@@ -120,6 +120,23 @@ public class ActionTests : SceneTest
 		Assert.Equal(1, Constants.tutorialIncremental);
 		Wait(6);
 		Assert.InRange(door.transform.eulerAngles.y, 268, 272);
+		door.transform.eulerAngles = Vector3.zero;
+		Wait(0.5f);
+		Assert.Equal(0, door.transform.eulerAngles.y);
+	}
+
+	[Fact]
+	public void TheCameraTurnsBehindThePlayerAndThenLetsGo()
+	{
+		Scenes.Level(1);
+		Controller3DExample player = Player();
+		Transform pivot = GameObject.FindGameObjectWithTag("CameraPivot").transform;
+		player.StartCoroutine(player.MoveCamBehindPlayer());
+		Wait(8);
+		Assert.InRange(pivot.eulerAngles.y, 119, 121);
+		pivot.eulerAngles = Vector3.zero;
+		Wait(0.5f);
+		Assert.Equal(0, pivot.eulerAngles.y);
 	}
 
 	[Fact]
