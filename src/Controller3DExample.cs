@@ -286,6 +286,7 @@ public class Controller3DExample : MonoBehaviour
 			if (isThrowingFire) {
 				isThrowingFire = false;
 				fireThrower.stopFire ();
+				waterThrower.stopFire ();
 			}
 
 			if(Constants.Selected_Level>=Constants.batLevel){
@@ -335,7 +336,7 @@ public class Controller3DExample : MonoBehaviour
 				fireController.Delay ();
 			}
 			if (hasFireThrower) {
-				if (Constants.Selected_Level < 11) {
+				if (Constants.Selected_Level < 11 || Constants.Selected_Level > 20) {
 					isThrowingFire = true;
 					fireThrower.throwFire ();
 				} 

@@ -109,7 +109,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void ThrowersGoByLevelAndStopWhenTheControlsGoOff()
+	public void ThrowersGoByLevelAndStopOnReleaseOrWhenTheControlsGoOff()
 	{
 		foreach (int level in new int[] { 11, 20, 21, 10 })
 		{
@@ -120,11 +120,16 @@ public class LevelTests : SceneTest
 			Wait(0.6f);
 			Assert.Equal(level < 11 || level > 20, Player().fireGun.activeSelf);
 			Assert.Equal(level > 10 && level < 21, Player().waterGun.activeSelf);
-			Assert.Equal(level < 11, Player().fireThrower.flame.activeSelf);
+			Assert.Equal(level < 11 || level > 20, Player().fireThrower.flame.activeSelf);
 			Assert.Equal(level > 10 && level < 21, Player().waterThrower.flame.activeSelf);
 			Assert.False(Player().bat.activeSelf);
 			Assert.Equal(100, Find<HealthController>("Enemy1").health);
+			Axes(0, 0, 0, 0);
+			Wait(0.1f);
+			Assert.False(Player().fireThrower.flame.activeSelf || Player().waterThrower.flame.activeSelf);
 		}
+		Axes(0, 0, 1, 0);
+		Wait(0.1f);
 		Constants.enableControls = false;
 		Wait(0.1f);
 		Assert.False(Player().fireThrower.flame.activeSelf);
