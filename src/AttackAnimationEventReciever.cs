@@ -5,9 +5,9 @@ public class AttackAnimationEventReciever : MonoBehaviour {
 	public WeaponCollisionCheck weapon;
 	public GameObject[] playerHandComponents;
 
-	public void enableComponent(int var){
+	public void enableComponent(int index){
 		for (int i = 0; i < playerHandComponents.Length; i++) {
-			playerHandComponents[i].SetActive(i == var);
+			playerHandComponents[i].SetActive(i == index);
 		}
 	}
 

@@ -367,10 +367,10 @@ public class Controller3DExample : MonoBehaviour
 
         }
 
-        Vector3 gurring;
+        Vector3 gunDirection;
 		Vector3 ver3Direction = new Vector3(x_axis, 0, y_axis);
 
-        gurring = new Vector3(x_gun, 0, y_gun);
+        gunDirection = new Vector3(x_gun, 0, y_gun);
 
         if (!Constants.isHangingWithObject)
         {
@@ -383,7 +383,7 @@ public class Controller3DExample : MonoBehaviour
 				{	// gunFireTutorial = 0 (Not in tutorial) | gunFireTutorial = 1 (Weapon joystick not used yet) | gunFireTutorial = 2 (Weapon joystick already used with one tap)
 					Constants.gunFireTutorial = 2;
 				}				
-				CommonMovementMethod (gurring);
+				CommonMovementMethod (gunDirection);
 			}
             
 			if (Constants.isBlackScreenTutorial1) {
@@ -728,35 +728,33 @@ public class Controller3DExample : MonoBehaviour
             }
         }
 
-        IEnumerator DoorUnlocked(GameObject DoorToUnlocK)
+        IEnumerator DoorUnlocked(GameObject door)
         {
             yield return new WaitForSeconds(3.0f);
             if(Constants.Selected_Level == Constants.KeyTutorialLevel){
             	Constants.tutorialIncremental += 1;
             }
             DoorUnLoadSound.Play();
-            DoorToUnlocK.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-            unloack_door_sound = DoorToUnlocK.GetComponent<AudioSource>();
+            door.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            unloack_door_sound = door.GetComponent<AudioSource>();
             Constants.firsttimedoorunlocked = true;
             EnableControls();
             StartCoroutine(OpenLockerDoor(DoorToUnlock));
         }
 
-		IEnumerator OpenLockerDoor(GameObject DoorToUnlocK)
+		IEnumerator OpenLockerDoor(GameObject door)
 		{
 			yield return new WaitForSeconds(1.0f);
 
 			if (lockBool) {
-				GameObject objCam=DoorToUnlocK;
-
 				while (lerpCoBool){
-					Vector3 rot = objCam.transform.eulerAngles;
+					Vector3 rot = door.transform.eulerAngles;
 					rot = new Vector3(rot.x, Mathf.LerpAngle(rot.y, -90, Time.deltaTime), rot.z);
-					objCam.transform.eulerAngles = rot;
+					door.transform.eulerAngles = rot;
 
-					if(objCam.transform.eulerAngles.y>=269)
+					if(door.transform.eulerAngles.y>=269)
 					{
-						if(objCam.transform.eulerAngles.y<=271)
+						if(door.transform.eulerAngles.y<=271)
 						{
 							lerpCoBool = false;
 						}
@@ -990,10 +988,10 @@ public class Controller3DExample : MonoBehaviour
 		public void CivilianHandsUp(){
 				enemiesType = FindObjectsOfType(typeof(EnemiesType)) as EnemiesType[];
 				for (int i = 0; i < enemiesType.Length; i++) {
-					int var = Random.Range(1,3);
+					int civilianAlert = Random.Range(1,3);
 					if (enemiesType[i].isCivilian && enemiesType[i].gameObject.GetComponent<HealthController>().health>1
 		   				&& enemiesType[i].gameObject.GetComponent<HealthController>().health>1) {
-						enemiesType[i].gameObject.GetComponent<Animator>().SetInteger("civilianAlert",var);
+						enemiesType[i].gameObject.GetComponent<Animator>().SetInteger("civilianAlert",civilianAlert);
 					    enemiesType[i].gameObject.transform.FindChild("sightviewSprite").gameObject.SetActive(false);
 
 					}

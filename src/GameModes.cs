@@ -24,12 +24,12 @@ public class GameModes : MonoBehaviour {
 		_LevelScreenManager = FindObjectOfType<Sniper3DLevelManager> ();
 		numOfEpisodes = _LevelScreenManager._EpisodeInfo._EpisodeData.Length;
 		int unlockedLevel =  PreferenceManager.getLatestLevel();
-		EpisodePanelData[] episodesFortheHour = GetComponentsInChildren<EpisodePanelData>();       
-        for (int i = 0; i < episodesFortheHour.Length; i++)
+		EpisodePanelData[] episodePanels = GetComponentsInChildren<EpisodePanelData>();       
+        for (int i = 0; i < episodePanels.Length; i++)
         {
 			if(_LevelScreenManager._EpisodeInfo._EpisodeData[i].LevelToUnlockEpisode < unlockedLevel)
 			{
-                episodesFortheHour[i].UnlockEpisode();
+                episodePanels[i].UnlockEpisode();
 			}
 		}
 	}
