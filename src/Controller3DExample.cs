@@ -107,7 +107,7 @@ public class Controller3DExample : MonoBehaviour
         int equipped = PreferenceManager.getItemEquipped() - 1;
         if(Constants.retryWithPromoTank && Constants.discountedWeaponInfo!=null)
         {
-            equipped = (int)Constants.discountedWeaponInfo.id - 1;
+            equipped = Constants.discountedWeaponInfo.id - 1;
         }
 
         GetComponent<AttackAnimationEventReciever>().weapon = weapons[0];
@@ -115,8 +115,7 @@ public class Controller3DExample : MonoBehaviour
 
     public void CivilianHandsUpEvent(){
 	}
-    public void UpdateWeapon(int var){
-        int equipped = var;
+    public void UpdateWeapon(int equipped){
         GetComponent<AttackAnimationEventReciever>().weapon = weapons[equipped];
         GetComponent<AttackAnimationEventReciever>().weapon.SetIsPlayer(true);
         weapons[equipped].gameObject.SetActive(true);
@@ -367,10 +366,9 @@ public class Controller3DExample : MonoBehaviour
 
         }
 
-        Vector3 gunDirection;
 		Vector3 ver3Direction = new Vector3(x_axis, 0, y_axis);
 
-        gunDirection = new Vector3(x_gun, 0, y_gun);
+        Vector3 gunDirection = new Vector3(x_gun, 0, y_gun);
 
         if (!Constants.isHangingWithObject)
         {
@@ -558,9 +556,8 @@ public class Controller3DExample : MonoBehaviour
 
         public void OnSuperMoveStart()
         {
-			int var = 3;
-			base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(var);
-			base.gameObject.GetComponent<AttackAnimationEventReciever> ().weapon = base.gameObject.GetComponent<AttackAnimationEventReciever> ().playerHandComponents[var].GetComponent<WeaponCollisionCheck>();
+			base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(3);
+			base.gameObject.GetComponent<AttackAnimationEventReciever> ().weapon = base.gameObject.GetComponent<AttackAnimationEventReciever> ().playerHandComponents[3].GetComponent<WeaponCollisionCheck>();
 			GameObject.Find ("Tutorial").GetComponent<tutorialScripts> ().blackScreen.SetActive (false);
 			isAttacking = true;
 			UpdateAttackStateMachine ();
@@ -670,8 +667,7 @@ public class Controller3DExample : MonoBehaviour
 	    public void clearFireWithExtinguisher(){
 		StartCoroutine (decreaseExtinguisherCapacity ());
 		playerAnim.SetFloat ("IdelEmptyHandorNot", 0);
-		int var = 0;
-		base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(var);
+		base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(0);
 			playerAnim.SetBool("clearFireWithExtinguisher",true);
 			temp.enabled = true;
 			fireExtinguisher_lock = true;
@@ -692,8 +688,7 @@ public class Controller3DExample : MonoBehaviour
 		}
 	    public void clearFireWithHose(){
 		playerAnim.SetFloat ("IdelEmptyHandorNot", 0);
-		int var = 1;
-		base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(var);
+		base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(1);
 			playerAnim.SetBool("clearFireWithHose",true);
 	    }
 	    public void stopFireWithHose(){
@@ -781,8 +776,7 @@ public class Controller3DExample : MonoBehaviour
         {
 			if (playerAnim) {
 				playerAnim.SetFloat ("IdelEmptyHandorNot", 1);
-				int var = 2;
-				base.gameObject.GetComponent<AttackAnimationEventReciever> ().enableComponent (var);
+				base.gameObject.GetComponent<AttackAnimationEventReciever> ().enableComponent (2);
 				isAttacking = true;
 				UpdateAttackStateMachine ();
 				playerAnim.SetInteger ("AttackType", 0);
@@ -793,13 +787,9 @@ public class Controller3DExample : MonoBehaviour
 			no_of_taps = no_of_taps + 1;
 				if(Constants.AttackEnabled)
 				{
-					int randomID;
-                    randomID = 0;
-				    
                     isAttacking = true;
                     UpdateAttackStateMachine();
-                    randomID = 5;
-                    playerAnim.SetInteger ("AttackType", randomID);
+                    playerAnim.SetInteger ("AttackType", 5);
 				    
 				    no_of_taps = 0;
 				}

@@ -53,7 +53,7 @@ public class EpisodePanelData : MonoBehaviour {
     		}
     		else{
                 int unlockedLevel = PreferenceManager.getEscapeLevel();
-                remainingLevelsToUnLock.text = ("Complete " + (levelsRequiredToUnLock - (unlockedLevel)+1).ToString() + " Missions").ToString();
+                remainingLevelsToUnLock.text = "Complete " + (levelsRequiredToUnLock - unlockedLevel + 1).ToString() + " Missions";
     			lockLevel.SetActive(true);
     			EpisodeButton.interactable = false;
     		}
