@@ -434,12 +434,12 @@ public class Controller3DExample : MonoBehaviour
 				if(targetSpeed >=0 && targetSpeed <.2){
 					targetSpeed = 0;
 
-					base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
-					base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
-					base.gameObject.GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezePositionY;
+					gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+					gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
+					gameObject.GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezePositionY;
 				}else{
-					base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
-					base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
+					gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+					gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
 				}
 				if(Constants.Selected_Level==Constants.ladderTutorialLevel){
 					if(targetSpeed<0){
@@ -458,14 +458,14 @@ public class Controller3DExample : MonoBehaviour
 		        if(targetSpeed >=0 && targetSpeed <.2){
 					targetSpeed = 0;
 					if(Constants.isClimbingDown){
-						base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
-						base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
+						gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+						gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
 					}else{			
-						base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
+						gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 					}
 				}else{
-					base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
-					base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
+					gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+					gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
 				}
 				if(Constants.Selected_Level == Constants.pipeTutorialLevel){
 					if(targetSpeed<0){
@@ -478,7 +478,7 @@ public class Controller3DExample : MonoBehaviour
 						}else if(tutorialScripts.climbStep == 2 && targetSpeed<=0 && !tutorialScripts.isLion){
 							playerAnim.SetFloat("MoveWithPipes",targetSpeed*6);
 						}else{
-							base.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
+							gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 							playerAnim.SetFloat("MoveWithPipes",targetSpeed*0);
 						}
 					}else{
@@ -556,8 +556,8 @@ public class Controller3DExample : MonoBehaviour
 
         public void OnSuperMoveStart()
         {
-			base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(3);
-			base.gameObject.GetComponent<AttackAnimationEventReciever> ().weapon = base.gameObject.GetComponent<AttackAnimationEventReciever> ().playerHandComponents[3].GetComponent<WeaponCollisionCheck>();
+			gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(3);
+			gameObject.GetComponent<AttackAnimationEventReciever> ().weapon = gameObject.GetComponent<AttackAnimationEventReciever> ().playerHandComponents[3].GetComponent<WeaponCollisionCheck>();
 			GameObject.Find ("Tutorial").GetComponent<tutorialScripts> ().blackScreen.SetActive (false);
 			isAttacking = true;
 			UpdateAttackStateMachine ();
@@ -595,7 +595,7 @@ public class Controller3DExample : MonoBehaviour
 			UpdateAttackStateMachine();
             playerAnim.SetFloat("AttackVal", 0);
 			playerjoystick.enabled = true;
-			base.gameObject.GetComponent<Controller3DExample> ().enabled = true;
+			gameObject.GetComponent<Controller3DExample> ().enabled = true;
         }
 	    public void OnSinkPullStart(){
 		    OnPullEnd();
@@ -667,7 +667,7 @@ public class Controller3DExample : MonoBehaviour
 	    public void clearFireWithExtinguisher(){
 		StartCoroutine (decreaseExtinguisherCapacity ());
 		playerAnim.SetFloat ("IdelEmptyHandorNot", 0);
-		base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(0);
+		gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(0);
 			playerAnim.SetBool("clearFireWithExtinguisher",true);
 			temp.enabled = true;
 			fireExtinguisher_lock = true;
@@ -688,7 +688,7 @@ public class Controller3DExample : MonoBehaviour
 		}
 	    public void clearFireWithHose(){
 		playerAnim.SetFloat ("IdelEmptyHandorNot", 0);
-		base.gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(1);
+		gameObject.GetComponent<AttackAnimationEventReciever>().enableComponent(1);
 			playerAnim.SetBool("clearFireWithHose",true);
 	    }
 	    public void stopFireWithHose(){
@@ -765,7 +765,7 @@ public class Controller3DExample : MonoBehaviour
 	public void OnSinkPullEnd(){
 		sinktohide.GetComponent<Collider>().isTrigger = false;	
 		sinktohide.transform.parent = null;
-		sinktohide.GetComponent<Rigidbody>().AddForce(base.transform.forward * 2000); // Give force to sink
+		sinktohide.GetComponent<Rigidbody>().AddForce(transform.forward * 2000); // Give force to sink
 		sinktohide.GetComponent<Rigidbody>().useGravity = true;
 		is_sink_in_hand = false;
 	}
@@ -776,7 +776,7 @@ public class Controller3DExample : MonoBehaviour
         {
 			if (playerAnim) {
 				playerAnim.SetFloat ("IdelEmptyHandorNot", 1);
-				base.gameObject.GetComponent<AttackAnimationEventReciever> ().enableComponent (2);
+				gameObject.GetComponent<AttackAnimationEventReciever> ().enableComponent (2);
 				isAttacking = true;
 				UpdateAttackStateMachine ();
 				playerAnim.SetInteger ("AttackType", 0);
