@@ -472,7 +472,7 @@ public class Controller3DExample : MonoBehaviour
 						targetSpeed = 0;
 					}
 				}
-					if(Constants.Selected_Level == 2 && PreferenceManager.getClimbTutorial()==0){
+					if(Constants.Selected_Level == Constants.pipeTutorialLevel && PreferenceManager.getClimbTutorial()==0){
 						if(tutorialScripts.climbStep == 1 && targetSpeed>=0){
 							playerAnim.SetFloat("MoveWithPipes",targetSpeed*6);
 						}else if(tutorialScripts.climbStep == 2 && targetSpeed<=0 && !tutorialScripts.isLion){
